@@ -48,7 +48,7 @@ public class PauseButton : MonoBehaviour
     }
     public void GoToMainMenu()
     {
-        // Scene index 0 is the main menu; timeScale is not reset here.
+        // Scene index 0 is the main menu; timeScale is set back to 1 when a level starts.
         SceneManager.LoadSceneAsync(0);
     }
 }

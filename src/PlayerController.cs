@@ -37,6 +37,7 @@ public class PlayerController : MonoBehaviour
     /// </summary>
     void Awake()
     {
+        Time.timeScale = 1;
         rb = GetComponent<Rigidbody>();
         anim = GetComponentsInChildren<Animator>()[0];
         infinityBar = GameObject.Find("InfiniteShieldValue").GetComponent<Image>();
@@ -224,6 +225,7 @@ public class PlayerController : MonoBehaviour
     public void Revive()
     {
         transform.localScale = new Vector3(5f, 5f, 5f);
+        immortalityTime = 5f;
         SetImmortal(true);
         deadMenu.SetActive(false);
         pause = false;
