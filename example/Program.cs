@@ -30,7 +30,7 @@ public static class Program
         }
     }
 
-    /// <summary>Runs one command; a click, touch or leave happens within one frame.</summary>
+    /// <summary>Runs one command; a click, touch or leave happens within a frame.</summary>
     public static void Execute(string line)
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -47,12 +47,12 @@ public static class Program
                 break;
             case "click":
                 Click(first, second);
-                Engine.Frame();
+                Frame();
                 break;
             case "touch":
             case "leave":
                 Touch(words[0] == "touch", GameObject.Find(name) ?? throw new ArgumentException("no active object " + name));
-                Engine.Frame();
+                Frame();
                 break;
             case "show":
                 Show(name);
@@ -61,6 +61,14 @@ public static class Program
                 Console.WriteLine(Usage);
                 break;
         }
+    }
+
+    /// <summary>Ends the frame of the input; where that loads a scene, its first frame runs too.</summary>
+    static void Frame()
+    {
+        var objects = Engine.Objects;
+        Engine.Frame();
+        if (Engine.Objects != objects) Engine.Frame();
     }
 
     /// <summary>What a UI button does: calls the method on the active object that holds the component.</summary>
