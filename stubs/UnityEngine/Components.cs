@@ -53,10 +53,10 @@ namespace UnityEngine
         public void Play() => timesPlayed++;
     }
 
+    /// <summary>Shows nothing; nothing reads it back.</summary>
     public class ParticleSystem : Component
     {
-        public int timesPlayed;
-        public void Play() => timesPlayed++;
+        public void Play() { }
     }
 
     public class Material : Object { }
