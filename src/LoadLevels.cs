@@ -14,8 +14,8 @@ public class LoadLevels : MonoBehaviour
         for (int i = 0; i < userData.HighestWonLevel + 1; i++)
         {
 
-            // Only the first 16 buttons are unlocked, which keeps the index inside the array.
-            if (i < 16)
+            // Only the buttons that exist are unlocked, which keeps the index inside the array.
+            if (i < levelButtons.Length)
                 levelButtons[i].GetComponent<Button>().interactable = true;
         }
     }

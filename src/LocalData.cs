@@ -4,9 +4,10 @@ using System.IO;
 
 public static class LocalData
 {
-    public static UserData data = new UserData();
+    public static UserData data;
     /// <summary>
-    /// On iPhone the data is also kept in memory, and Load reads from there instead of the file.
+    /// On iPhone the data is also kept in memory, and once it holds a save, Load reads from there
+    /// instead of the file.
     /// </summary>
     public static void Save(UserData saveData)
     {
@@ -22,7 +23,7 @@ public static class LocalData
     /// </summary>
     public static UserData Load()
     {
-        if(Application.platform == RuntimePlatform.IPhonePlayer)
+        if(Application.platform == RuntimePlatform.IPhonePlayer && LocalData.data != null)
         {
             return LocalData.data;
         }

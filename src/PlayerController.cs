@@ -261,6 +261,7 @@ public class PlayerController : MonoBehaviour
         {
             AdPlay.ShowAd();
             data.AdCd = 0;
+            AdCountdown = 0;
         }
         LocalData.Save(data);
     }

@@ -119,6 +119,8 @@ public class LevelTests
         Run("click MenuButton.StartLevel 1", "touch Enemy", "key Escape");
         Assert.False(Shown("PausePanel"));
         Assert.Equal(0, Time.timeScale);
+        Run("click PauseButton.GoToMainMenu", "click MenuButton.StartLevel 1", "key Escape");
+        Assert.True(Shown("PausePanel"));
     }
 
     [Fact]

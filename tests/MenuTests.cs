@@ -42,13 +42,13 @@ public class MenuTests
     [Fact]
     public void LevelSelectShowsAndUnlocksUpToTheNextLevel()
     {
-        Start(new UserData { HighestWonLevel = 3 });
+        Start(new UserData { HighestWonLevel = 16 });
         Run("click MenuButton.OpenLevelsPanel");
         for (int i = 1; i <= 18; i++)
         {
-            Assert.Equal(i <= 4, Shown($"LevelButton ({i})"));
-            Assert.Equal(i <= 4, Get($"LevelButton ({i})").GetComponent<Button>().interactable);
-            Assert.Equal(i > 4, Get($"LevelButton ({i})/LockedLevelButton ({i})").activeSelf);
+            Assert.Equal(i <= 17, Shown($"LevelButton ({i})"));
+            Assert.Equal(i <= 17, Get($"LevelButton ({i})").GetComponent<Button>().interactable);
+            Assert.Equal(i > 17, Get($"LevelButton ({i})/LockedLevelButton ({i})").activeSelf);
         }
     }
 
