@@ -2,9 +2,9 @@ using UnityEngine;
 
 public class InfiniteLevelManager : MonoBehaviour
 {
-    private float lastInstantiatedPart = 0;
-    private float timePerSpawn = 0;
-    private float timeSinceBegging = 0;
+    private float lastPartX = 0;
+    private float timeSinceLastSpawn = 0;
+    private float timeSinceBeginning = 0;
     public bool spawnNewTraps = true;
 
     // Start is called before the first frame update
@@ -17,12 +17,12 @@ public class InfiniteLevelManager : MonoBehaviour
     void Update()
     {
         // A new part is spawned roughly every 13 seconds while spawning is enabled.
-        timePerSpawn = timePerSpawn + Time.deltaTime;
-        if (timePerSpawn > 13 && spawnNewTraps)
+        timeSinceLastSpawn = timeSinceLastSpawn + Time.deltaTime;
+        if (timeSinceLastSpawn > 13 && spawnNewTraps)
         {
-            timeSinceBegging = timeSinceBegging + timePerSpawn;
+            timeSinceBeginning = timeSinceBeginning + timeSinceLastSpawn;
             InstantiatePartOfLevel();
-            timePerSpawn = 0;
+            timeSinceLastSpawn = 0;
         }
     }
 
@@ -64,13 +64,13 @@ public class InfiniteLevelManager : MonoBehaviour
         int maxDifficulty;
         // The thresholds are seconds summed from spawn intervals, so they advance in steps of
         // about 13 rather than smoothly.
-        if (timeSinceBegging > 90) maxDifficulty = 3;
-        else if (timeSinceBegging > 30) maxDifficulty = 2;
+        if (timeSinceBeginning > 90) maxDifficulty = 3;
+        else if (timeSinceBeginning > 30) maxDifficulty = 2;
         else maxDifficulty = 1;
 
         int minDifficulty;
-        if (timeSinceBegging > 360) minDifficulty = 2;
-        else if (timeSinceBegging > 180) minDifficulty = 1;
+        if (timeSinceBeginning > 360) minDifficulty = 2;
+        else if (timeSinceBeginning > 180) minDifficulty = 1;
         else minDifficulty = 0;
 
 
@@ -83,7 +83,7 @@ public class InfiniteLevelManager : MonoBehaviour
     /// </summary>
     void InstantiatePartOfLevel()
     {
-        lastInstantiatedPart = lastInstantiatedPart + 220;
-        Instantiate(GetResource(), new Vector3(lastInstantiatedPart, 0, 0), Quaternion.identity);
+        lastPartX = lastPartX + 220;
+        Instantiate(GetResource(), new Vector3(lastPartX, 0, 0), Quaternion.identity);
     }
 }
