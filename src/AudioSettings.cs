@@ -6,8 +6,8 @@ using UnityEngine.EventSystems;
 public class AudioSettings : MonoBehaviour    
 {
     public AudioMixer mixer;
-    bool musicOn = true;
     bool effectsOn = true;
+    bool musicOn = true;
 
     /// <summary>
     /// The flags are loaded inverted because SetMusic and SetEffects flip them before applying.
@@ -15,21 +15,21 @@ public class AudioSettings : MonoBehaviour
     void Start()
     {
         UserData data = LocalData.Load();
-        musicOn = !data.MusicOn;
-        effectsOn = !data.EffectsOn;
+        effectsOn = !data.MusicOn;
+        musicOn = !data.EffectsOn;
 
         SetMusic();
         SetEffects();
     }
 
     /// <summary>
-    /// This method flips musicOn and SetMusic flips effectsOn; together with the inverted loads in
-    /// Start, each flag still ends up matching its saved value.
+    /// The save keeps the effects flag under MusicOn and the music flag under EffectsOn; Start
+    /// and SaveAudioSettings read and write them alike.
     /// </summary>
     public void SetEffects()
     {
-        musicOn = !musicOn;
-        if (musicOn) 
+        effectsOn = !effectsOn;
+        if (effectsOn) 
         {
             // Mixer volumes are in decibels, and -80 is effectively silent.
             mixer.SetFloat("sfqVol", 1);
@@ -45,11 +45,11 @@ public class AudioSettings : MonoBehaviour
 
     public void SetMusic()
     {
-        effectsOn = !effectsOn;
-        if (effectsOn)
+        musicOn = !musicOn;
+        if (musicOn)
         {
             mixer.SetFloat("musicVol", 1);
-            GameObject.Find("MusicSetting").GetComponent<Image>().color = Color.green; ;
+            GameObject.Find("MusicSetting").GetComponent<Image>().color = Color.green;
         }
         else
         {
@@ -63,8 +63,8 @@ public class AudioSettings : MonoBehaviour
     private void SaveAudioSettings()
     {
         UserData data = LocalData.Load();
-        data.EffectsOn = effectsOn;
-        data.MusicOn = musicOn;
+        data.EffectsOn = musicOn;
+        data.MusicOn = effectsOn;
         LocalData.Save(data);
     }
     
