@@ -176,9 +176,9 @@ public class PlayerController : MonoBehaviour
         }
     }
 
-    private void OnCollisionEnter(Collision collider)
+    private void OnCollisionEnter(Collision collision)
     {
-        if (collider.collider.gameObject.tag == "Walls") tapSound.Play();
+        if (collision.collider.gameObject.tag == "Walls") tapSound.Play();
     }
 
     public void Die()

@@ -65,15 +65,15 @@ public class PlayerMenuBehaviour : MonoBehaviour
         if (coins >= 1500)
         {
             string newSkin = skinName.Split('_')[1];
-            List<string> unboxedBoughtSkins = new List<string>();
+            List<string> boughtSkinList = new List<string>();
             foreach(string skin in boughtSkins)
             {
-                unboxedBoughtSkins.Add(skin);
+                boughtSkinList.Add(skin);
             }
             // Nothing checks whether the skin is already owned, so a duplicate can be added and
             // charged again.
-            unboxedBoughtSkins.Add(skinName);
-            boughtSkins = unboxedBoughtSkins.ToArray();
+            boughtSkinList.Add(skinName);
+            boughtSkins = boughtSkinList.ToArray();
             coins = coins - 1500;
             GameObject.Find("CoinsText").GetComponent<Text>().text = coins.ToString();
             ReloadSkinBuyButtons();
